@@ -59,7 +59,10 @@ namespace UnityEngine
         /// <summary>Calls the method of that name, private ones too, on each of the object's components.</summary>
         public void SendMessage(string methodName)
         {
-            if (!components.ToList().Aggregate(false, (found, component) => Send(component, methodName) | found))
+            bool received = false;
+            foreach (var component in components.ToList())
+                received |= Send(component, methodName);
+            if (!received)
                 Debug.Log($"SendMessage {methodName} has no receiver!");
         }
 
