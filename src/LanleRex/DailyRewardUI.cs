@@ -53,6 +53,7 @@ namespace LanleRex
                     break;
                 case DailyRewardState.UNCLAIMED_UNAVAILABLE:
                     checkIn.gameObject.SetActive(false);
+                    GetComponent<BubbleFast>().enabled = false;
                     claimImageBG.sprite = claimStatusImages[1];
                     break;
                 case DailyRewardState.CLAIMED:

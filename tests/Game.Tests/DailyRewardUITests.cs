@@ -23,7 +23,7 @@ public class DailyRewardUITests
     [Theory]
     [InlineData(UNCLAIMED_AVAILABLE, false, false, "unclaimed", true)]
     [InlineData(UNCLAIMED_UNAVAILABLE, false, false, "unclaimed", false)]
-    [InlineData(UNCLAIMED_UNAVAILABLE, true, false, "unclaimed", true)]
+    [InlineData(UNCLAIMED_UNAVAILABLE, true, false, "unclaimed", false)]
     [InlineData(CLAIMED, true, true, "claimed", false)]
     public void RefreshShowsTheState(DailyRewardUI.DailyRewardState state, bool bubbleBefore, bool checkInShown, string background, bool bubbleAfter)
     {
