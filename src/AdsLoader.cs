@@ -149,45 +149,78 @@ public class AdsLoader : MonoBehaviour
         GoogleMobileAdsDemoScript.instance.DestroyBanner();
     }
 
-    void Android_GOHomeAds()
+    void Android_PauseMenuRestartAds()
     {
-        if (mainMenuCounter == 0)
+        if (pauseRestartCounter == 0)
         {
 
             ShowAdmob_Onnly();
 
-            mainMenuCounter = mainMenuCounter + 1;
+            pauseRestartCounter = pauseRestartCounter + 1;
 
         }
-        else if (mainMenuCounter == 1)
+        else if (pauseRestartCounter == 1)
         {
 
             ShowApplovinInterstitialAd();
 
-            mainMenuCounter = mainMenuCounter + 1;
+            pauseRestartCounter = pauseRestartCounter + 1;
 
         }
-        else if (mainMenuCounter == 2)
+        else if (pauseRestartCounter == 2)
         {
             IronInterstitialAds();
 
-            mainMenuCounter = mainMenuCounter + 1;
+            pauseRestartCounter = pauseRestartCounter + 1;
 
         }
-        else if (mainMenuCounter == 3)
+        else if (pauseRestartCounter == 3)
         {
             ShowUnity_VideoAd();
-            mainMenuCounter = 0;
+            pauseRestartCounter = 0;
         }
     }
-    void Android_GORestartAds()
+    void Android_GONextAds()
     {
-        if (pauseCounter == 0)
+        if (GONextCounter == 0)
         {
 
             ShowAdmob_Onnly();
 
+            GONextCounter = GONextCounter + 1;
+        }
+        else if (GONextCounter == 1)
+        {
+
+            IronInterstitialAds();
+
+            GONextCounter = GONextCounter + 1;
+
+        }
+        else if (GONextCounter == 2)
+        {
+
+            ShowApplovinInterstitialAd();
+
+            GONextCounter = GONextCounter + 1;
+
+        }
+        else if (GONextCounter == 3)
+        {
+            ShowUnity_VideoAd();
+
+            GONextCounter = 0;
+        }
+    }
+    void Android_PauseMenuAds()
+    {
+        if (pauseCounter == 0)
+        {
+
+            ShowApplovinInterstitialAd();
+
             pauseCounter = pauseCounter + 1;
+
         }
         else if (pauseCounter == 1)
         {
@@ -200,7 +233,7 @@ public class AdsLoader : MonoBehaviour
         else if (pauseCounter == 2)
         {
 
-            ShowApplovinInterstitialAd();
+            ShowAdmob_Onnly();
 
             pauseCounter = pauseCounter + 1;
 
@@ -212,40 +245,7 @@ public class AdsLoader : MonoBehaviour
             pauseCounter = 0;
         }
     }
-    void Android_MainMenuAds()
-    {
-        if (pauseRestartCounter == 0)
-        {
-
-            ShowApplovinInterstitialAd();
-
-            pauseRestartCounter = pauseRestartCounter + 1;
-
-        }
-        else if (pauseRestartCounter == 1)
-        {
-
-            IronInterstitialAds();
-
-            pauseRestartCounter = pauseRestartCounter + 1;
-
-        }
-        else if (pauseRestartCounter == 2)
-        {
-
-            ShowAdmob_Onnly();
-
-            pauseRestartCounter = pauseRestartCounter + 1;
-
-        }
-        else if (pauseRestartCounter == 3)
-        {
-            ShowUnity_VideoAd();
-
-            pauseRestartCounter = 0;
-        }
-    }
-    void Android_PauseMenuAds()
+    void Android_PauseMenuHomeAds()
     {
         if (pauseHomeCounter == 0)
         {
@@ -278,11 +278,76 @@ public class AdsLoader : MonoBehaviour
         }
     }
 
-    void Android_PauseMenuRestartAds()
+    void Android_GOHomeAds()
+    {
+        if (GOhomeCounter == 0)
+        {
+            ShowApplovinInterstitialAd();
+
+            GOhomeCounter = GOhomeCounter + 1;
+
+        }
+        else if (GOhomeCounter == 1)
+        {
+
+            ShowAdmob_Onnly();
+
+            GOhomeCounter = GOhomeCounter + 1;
+
+        }
+        else if (GOhomeCounter == 2)
+        {
+            ShowUnity_VideoAd();
+
+            GOhomeCounter = GOhomeCounter + 1;
+
+        }
+        else if (GOhomeCounter == 3)
+        {
+            IronInterstitialAds();
+
+            GOhomeCounter = 0;
+        }
+    }
+
+    void Android_MainMenuAds()
+    {
+        if (mainMenuCounter == 0)
+        {
+            IronInterstitialAds();
+
+            mainMenuCounter = mainMenuCounter + 1;
+
+        }
+        else if (mainMenuCounter == 1)
+        {
+
+            ShowApplovinInterstitialAd();
+
+            mainMenuCounter = mainMenuCounter + 1;
+
+        }
+        else if (mainMenuCounter == 2)
+        {
+
+            ShowAdmob_Onnly();
+
+            mainMenuCounter = mainMenuCounter + 1;
+
+        }
+        else if (mainMenuCounter == 3)
+        {
+            ShowUnity_VideoAd();
+
+            mainMenuCounter = 0;
+        }
+    }
+
+    void Android_GORestartAds()
     {
         if (GOrestartCounter == 0)
         {
-            ShowApplovinInterstitialAd();
+            IronInterstitialAds();
 
             GOrestartCounter = GOrestartCounter + 1;
 
@@ -304,74 +369,9 @@ public class AdsLoader : MonoBehaviour
         }
         else if (GOrestartCounter == 3)
         {
-            IronInterstitialAds();
+            ShowApplovinInterstitialAd();
 
             GOrestartCounter = 0;
-        }
-    }
-
-    void Android_PauseMenuHomeAds()
-    {
-        if (GOhomeCounter == 0)
-        {
-            IronInterstitialAds();
-
-            GOhomeCounter = GOhomeCounter + 1;
-
-        }
-        else if (GOhomeCounter == 1)
-        {
-
-            ShowApplovinInterstitialAd();
-
-            GOhomeCounter = GOhomeCounter + 1;
-
-        }
-        else if (GOhomeCounter == 2)
-        {
-
-            ShowAdmob_Onnly();
-
-            GOhomeCounter = GOhomeCounter + 1;
-
-        }
-        else if (GOhomeCounter == 3)
-        {
-            ShowUnity_VideoAd();
-
-            GOhomeCounter = 0;
-        }
-    }
-
-    void Android_GONextAds()
-    {
-        if (GONextCounter == 0)
-        {
-            IronInterstitialAds();
-
-            GONextCounter = GONextCounter + 1;
-
-        }
-        else if (GONextCounter == 1)
-        {
-
-            ShowAdmob_Onnly();
-
-            GONextCounter = GONextCounter + 1;
-
-        }
-        else if (GONextCounter == 2)
-        {
-            ShowUnity_VideoAd();
-
-            GONextCounter = GONextCounter + 1;
-
-        }
-        else if (GONextCounter == 3)
-        {
-            ShowApplovinInterstitialAd();
-
-            GONextCounter = 0;
         }
     }
 
@@ -537,7 +537,7 @@ public class AdsLoader : MonoBehaviour
     {
         try
         {
-            Android_MainMenuAds();
+            Android_PauseMenuAds();
         }
         catch (Exception ex)
         {
@@ -549,7 +549,7 @@ public class AdsLoader : MonoBehaviour
     {
         try
         {
-            Android_PauseMenuAds();
+            Android_PauseMenuHomeAds();
         }
         catch (Exception ex)
         {
@@ -561,7 +561,7 @@ public class AdsLoader : MonoBehaviour
     {
         try
         {
-            Android_PauseMenuHomeAds();
+            Android_MainMenuAds();
         }
         catch (Exception ex)
         {
@@ -573,7 +573,7 @@ public class AdsLoader : MonoBehaviour
     {
         try
         {
-            Android_PauseMenuRestartAds();
+            Android_GOHomeAds();
         }
         catch (Exception ex)
         {
@@ -585,7 +585,7 @@ public class AdsLoader : MonoBehaviour
     {
         try
         {
-            Android_GORestartAds();
+            Android_GONextAds();
         }
         catch (Exception ex)
         {
@@ -597,7 +597,7 @@ public class AdsLoader : MonoBehaviour
     {
         try
         {
-            Android_GOHomeAds();
+            Android_PauseMenuRestartAds();
         }
         catch (Exception ex)
         {
@@ -609,7 +609,7 @@ public class AdsLoader : MonoBehaviour
     {
         try
         {
-            Android_GONextAds();
+            Android_GORestartAds();
         }
         catch (Exception ex)
         {
