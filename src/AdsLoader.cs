@@ -34,7 +34,7 @@ public class AdsLoader : MonoBehaviour
     void Start()
     {
         mainMenuCounter = 0; pauseCounter = 0; pauseRestartCounter = 0; pauseHomeCounter = 0; GONextCounter = 0; GOrestartCounter = 0; GOhomeCounter = 0; freeCashCounter = 0;
-        Screen.sleepTimeout = (-1);
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
     public void ShowUnity_VideoAd()
