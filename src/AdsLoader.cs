@@ -22,12 +22,12 @@ public class AdsLoader : MonoBehaviour
 
     void Awake()
     {
-        if ((bool)instance)
+        if (instance)
         {
-            UnityEngine.Object.DestroyImmediate(base.gameObject);
+            DestroyImmediate(gameObject);
             return;
         }
-        UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+        DontDestroyOnLoad(gameObject);
         instance = this;
     }
 
@@ -541,7 +541,7 @@ public class AdsLoader : MonoBehaviour
         }
         catch (Exception ex)
         {
-            UnityEngine.Debug.Log(ex);
+            Debug.Log(ex);
         }
     }
 
@@ -553,7 +553,7 @@ public class AdsLoader : MonoBehaviour
         }
         catch (Exception ex)
         {
-            UnityEngine.Debug.Log(ex);
+            Debug.Log(ex);
         }
     }
 
@@ -565,7 +565,7 @@ public class AdsLoader : MonoBehaviour
         }
         catch (Exception ex)
         {
-            UnityEngine.Debug.Log(ex);
+            Debug.Log(ex);
         }
     }
 
@@ -577,7 +577,7 @@ public class AdsLoader : MonoBehaviour
         }
         catch (Exception ex)
         {
-            UnityEngine.Debug.Log(ex);
+            Debug.Log(ex);
         }
     }
 
@@ -589,7 +589,7 @@ public class AdsLoader : MonoBehaviour
         }
         catch (Exception ex)
         {
-            UnityEngine.Debug.Log(ex);
+            Debug.Log(ex);
         }
     }
 
@@ -601,7 +601,7 @@ public class AdsLoader : MonoBehaviour
         }
         catch (Exception ex)
         {
-            UnityEngine.Debug.Log(ex);
+            Debug.Log(ex);
         }
     }
 
@@ -613,7 +613,7 @@ public class AdsLoader : MonoBehaviour
         }
         catch (Exception ex)
         {
-            UnityEngine.Debug.Log(ex);
+            Debug.Log(ex);
         }
     }
 }
